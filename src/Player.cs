@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class emptyScript : MonoBehaviour {
+public class Player : MonoBehaviour {
 
     private Vector3 wantedPos;
     private Vector3 mousePos;
@@ -8,6 +8,10 @@ public class emptyScript : MonoBehaviour {
     private float startTime;
     public float speed;
     public float duration = 1.0F;
+    public int id;
+    public bool gameOver;
+    public bool isAnimation;
+    public static bool action;
 
     public Vector3 startPoint;
 
@@ -33,7 +37,7 @@ public class emptyScript : MonoBehaviour {
     private Vector3 destPoint;
     private float fracJourney;
 
-    private bool walking;
+    public bool walking;
 
     void FixedUpdate ()
     {
