@@ -63,7 +63,7 @@ public class Player : MonoBehaviour {
             distCovered = (Time.time - startTime) * speed;
 
             // Fraction of journey completed = current distance divided by total distance.
-            fracJourney = distCovered / journeyLength;
+            fracJourney = journeyLength > 0 ? distCovered / journeyLength : 1;
 
             // Set our position as a fraction of the distance between the markers.
             transform.position = Vector3.Lerp(startPoint, destPoint, fracJourney);

@@ -8,6 +8,8 @@ public class GameTests {
 	[Fact]
 	public void ClickWalksUnlessInElevator () {
 		Load (2);
+		Click (-20);
+		Assert.Equal (-20, player.transform.position.x);
 		Click (-15);
 		Run (1);
 		Assert.Equal (-15, player.transform.position.x, 3);
