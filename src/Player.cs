@@ -28,7 +28,7 @@ public class Player : MonoBehaviour {
         startTime = Time.time;
 
         esc = GameObject.Find("escada_01");
-        comp = esc.gameObject.GetComponent<escada>();
+        comp = esc.GetComponent<escada>();
 
     }
 

@@ -33,7 +33,6 @@ namespace UnityEngine {
 		public bool activeSelf { get; private set; } = true;
 		public GameObject (string name) { this.name = name; AddComponent<Transform> (); Engine.scene.Add (this); }
 		public Transform transform => (Transform) components[0];
-		public GameObject gameObject => this;
 		public static GameObject Find (string name) => Engine.scene.Find (g => g.activeSelf && g.name == name);
 		public static GameObject FindWithTag (string tag) => Engine.scene.Find (g => g.activeSelf && g.tag == tag);
 		public void SetActive (bool value) => activeSelf = value;
